@@ -53,7 +53,7 @@ namespace FractalGeometryGeneratorV1beta
 
             double newScale = slideZoom.Value;
 
-            Point screenMiddle = new Point((GraphCanvas.ActualWidth + 20) / 2, (GraphCanvas.ActualHeight + 20) / 2);
+            Point screenMiddle = scrollGraph.PointToScreen(new Point((GraphCanvas.ActualWidth + 20) / 2, (GraphCanvas.ActualHeight + 20) / 2));
             Point virtualMiddle = CanvasScale.Transform(GraphCanvas.PointFromScreen(screenMiddle));
 
             CanvasScale.ScaleX = newScale;
