@@ -90,14 +90,11 @@ class QuadKoch2Island : Fractal
             for (int j = 0; j < pcArray[i].Count() - 1; ++j)
             {
                 int k = j + 1;
-                Point startPnt = new Point();
-                Point endPnt = new Point();
 
                 PointCollection thisPc = pcArray[i];
-                PointCollection nextPc = pcArray[i+1];
 
-                startPnt = thisPc[j];
-                endPnt = thisPc[k];
+                Point startPnt = thisPc[j];
+                Point endPnt = thisPc[k];
 
                 Generator(startPnt, endPnt, pcArray[i + 1]);
             }

@@ -56,9 +56,7 @@ class SierpinskiCloner : Fractal
         List<GenPoint>[] genArray = Telescope(iterations);
 
         // Method from chapter 9 for reading into visual frame.
-        PointCollection lastGen = new PointCollection();
-
-        lastGen = GenCoords(genArray[iterations]);
+        PointCollection lastGen = GenCoords(genArray[iterations]);
         
         SierpinskiClones.Points = lastGen;
 
@@ -83,14 +81,11 @@ class SierpinskiCloner : Fractal
             for (int j = 0; j < ListGen[i].Count()- 1; ++j)
             {
                 int k = j + 1;
-                GenPoint startPnt = new GenPoint();
-                GenPoint endPnt = new GenPoint();
 
                 List<GenPoint> thisLg = ListGen[i];
-                List<GenPoint> nextLg = ListGen[i+1];
 
-                startPnt = thisLg[j];
-                endPnt = thisLg[k];
+                GenPoint startPnt = thisLg[j];
+                GenPoint endPnt = thisLg[k];
 
                 Generator(startPnt, endPnt, ListGen[i + 1]);
             }

@@ -57,9 +57,7 @@ class SierpinskiFun1 : Fractal
         List<GenPoint>[] genArray = Telescope(iterations);
 
         // Method from chapter 9 for reading into visual frame.
-        PointCollection lastGen = new PointCollection();
-
-        lastGen = GenCoords(genArray[iterations]);
+        PointCollection lastGen = GenCoords(genArray[iterations]);
         
         SierpinskiFun1.Points = lastGen;
 
@@ -84,14 +82,11 @@ class SierpinskiFun1 : Fractal
             for (int j = 0; j < ListGen[i].Count()- 1; ++j)
             {
                 int k = j + 1;
-                GenPoint startPnt = new GenPoint();
-                GenPoint endPnt = new GenPoint();
 
                 List<GenPoint> thisLg = ListGen[i];
-                List<GenPoint> nextLg = ListGen[i+1];
 
-                startPnt = thisLg[j];
-                endPnt = thisLg[k];
+                GenPoint startPnt = thisLg[j];
+                GenPoint endPnt = thisLg[k];
 
                 Generator(startPnt, endPnt, ListGen[i + 1]);
             }

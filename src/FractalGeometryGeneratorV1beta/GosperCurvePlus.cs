@@ -36,8 +36,7 @@ namespace FractalGeometryGeneratorV1beta
             pregen.StrokeThickness = strokeTh;
 
             List<GenPoint>[] genList = Telescope(iterations);
-            PointCollection pnts = new PointCollection();
-            pnts = GenCoords(genList[iterations]);
+            PointCollection pnts = GenCoords(genList[iterations]);
             pregen.Points = pnts; //imports the Points for the geometry polyline.
             space.Children.Add(pregen);
 
@@ -61,11 +60,9 @@ namespace FractalGeometryGeneratorV1beta
                 for (int y = 0; y < (genList[x].Count() - 1); y++)
                 {
                     int next = y + 1;
-                    GenPoint sPnt = new GenPoint(), ePnt = new GenPoint();
                     List<GenPoint> gex = genList[x];
-                    List<GenPoint> gen = genList[x + 1];
-                    sPnt = gex[y];
-                    ePnt = gex[next];
+                    GenPoint sPnt = gex[y];
+                    GenPoint ePnt = gex[next];
                     Generator(sPnt, ePnt, genList[x + 1]); //Generates the points between the pair and adds them to nextGen.
                 }
             }

@@ -50,8 +50,7 @@ namespace FractalGeometryGeneratorV1beta
             pregen.StrokeThickness = strokeTh;
 
             List<GenPoint2>[] genList = Telescope(iterations);
-            PointCollection pnts = new PointCollection();
-            pnts = Corrector(genList[iterations], iterations);
+            PointCollection pnts = Corrector(genList[iterations], iterations);
             pregen.Points = pnts; //imports the Points for the geometry polyline.
             space.Children.Add(pregen);
 
@@ -75,11 +74,9 @@ namespace FractalGeometryGeneratorV1beta
                 for (int y = 0; y < (genList[x].Count() - 1); y++)
                 {
                     int next = y + 1;
-                    GenPoint2 sPnt = new GenPoint2(), ePnt = new GenPoint2();
                     List<GenPoint2> gex = genList[x];
-                    List<GenPoint2> gen = genList[x + 1];
-                    sPnt = gex[y];
-                    ePnt = gex[next];
+                    GenPoint2 sPnt = gex[y];
+                    GenPoint2 ePnt = gex[next];
                     Generator(sPnt, ePnt, genList[x + 1], x); //Generates the points between the pair and adds them to nextGen.
                 }
             }

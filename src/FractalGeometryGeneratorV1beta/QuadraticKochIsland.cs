@@ -54,11 +54,9 @@ namespace FractalGeometryGeneratorV1beta
                 for (int y = 0; y < (genList[x].Count() - 1); y++)
                 {
                     int next = y + 1;
-                    Point sPnt = new Point(), ePnt = new Point();
                     PointCollection gex = genList[x];
-                    PointCollection gen = genList[x + 1];
-                    sPnt = gex[y];
-                    ePnt = gex[next];
+                    Point sPnt = gex[y];
+                    Point ePnt = gex[next];
                     Generator(sPnt, ePnt, genList[x + 1]);
                 }
             }

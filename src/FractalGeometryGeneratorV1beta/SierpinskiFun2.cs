@@ -36,8 +36,7 @@ namespace FractalGeometryGeneratorV1beta
             curve.Stroke = Brushes.Black;
             curve.StrokeThickness =  thickness;
             List<GenPoint>[] generations = Telescope(iterations);
-            PointCollection points = new PointCollection();
-            points = GenCoords(generations[iterations]);
+            PointCollection points = GenCoords(generations[iterations]);
             curve.Points = points;
             space.Children.Add(curve);
         }
@@ -55,10 +54,9 @@ namespace FractalGeometryGeneratorV1beta
                 for (int t = 0; t < generations[genNum].Count() - 1; t++)
                 {
                     int pos = t + 1;
-                    GenPoint startPnt = new GenPoint(), endPnt = new GenPoint();
-                    List<GenPoint> prevGen = generations[genNum], nextGen = generations[genNum + 1];
-                    startPnt = prevGen[t];
-                    endPnt = prevGen[pos];
+                    List<GenPoint> prevGen = generations[genNum];
+                    GenPoint startPnt = prevGen[t];
+                    GenPoint endPnt = prevGen[pos];
                     Generator(startPnt, endPnt, generations[genNum + 1]);
                 }
             }

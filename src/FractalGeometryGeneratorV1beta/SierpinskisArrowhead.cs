@@ -47,8 +47,7 @@ namespace FractalGeometryGeneratorV1beta
             Polygon Triangle = new Polygon();
             Triangle.Fill = Brushes.Black; Triangle.Stroke = Brushes.Black; Triangle.StrokeThickness = thickness;
             List<GenPoint>[] generations = Telescope(iterations);
-            PointCollection points = new PointCollection();
-            points = GenCoords(generations[iterations]);
+            PointCollection points = GenCoords(generations[iterations]);
             Triangle.Points = points;
             space.Children.Add(Triangle); space.Children.Add(arrowHead);
         }
@@ -66,10 +65,9 @@ namespace FractalGeometryGeneratorV1beta
                 for (int t = 0; t < generations[genNum].Count() - 1; t++)
                 {
                     int pos = t + 1;
-                    GenPoint startPnt = new GenPoint(), endPnt = new GenPoint();
-                    List<GenPoint> prevGen = generations[genNum], nextGen = generations[genNum + 1];
-                    startPnt = prevGen[t];
-                    endPnt = prevGen[pos];
+                    List<GenPoint> prevGen = generations[genNum];
+                    GenPoint startPnt = prevGen[t];
+                    GenPoint endPnt = prevGen[pos];
                     Generator(startPnt, endPnt, generations[genNum + 1]);
                 }
             }

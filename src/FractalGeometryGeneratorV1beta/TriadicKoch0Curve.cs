@@ -49,10 +49,9 @@ namespace FractalGeometryGeneratorV1beta
                 for (int t = 0; t < generations[genNum].Count() - 1; t++)
                 {
                     int pos = t + 1;
-                    Point startPnt = new Point(), endPnt = new Point();
-                    PointCollection prevGen = generations[genNum], nextGen = generations[genNum + 1];
-                    startPnt = prevGen[t];
-                    endPnt = prevGen[pos];
+                    PointCollection prevGen = generations[genNum];
+                    Point startPnt = prevGen[t];
+                    Point endPnt = prevGen[pos];
                     Generator(startPnt, endPnt, generations[genNum + 1]);
                 }
             }

@@ -41,8 +41,7 @@ namespace FractalGeometryGeneratorV1beta
             myKoch0Curve.StrokeThickness = strokeWidth;
 
             List<GenPoint>[] genArray = Telescope(iterations);
-            PointCollection toSubmit = new PointCollection();
-            toSubmit = GenCoords(genArray[iterations]);
+            PointCollection toSubmit = GenCoords(genArray[iterations]);
 
             myKoch0Curve.Points = toSubmit;
 
@@ -65,13 +64,10 @@ namespace FractalGeometryGeneratorV1beta
                     for (int nextPnt = 0; nextPnt < allGenerations[telescope].Count() - 1; nextPnt++)
                     {
                         int endpntIndex = nextPnt + 1;
-                        GenPoint startPnt = new GenPoint();
-                        GenPoint endPnt = new GenPoint();
 
                         List<GenPoint> currentGen = allGenerations[telescope];
-                        List<GenPoint> nextGen = allGenerations[telescope + 1];
-                        startPnt = currentGen[nextPnt];
-                        endPnt = currentGen[endpntIndex];
+                        GenPoint startPnt = currentGen[nextPnt];
+                        GenPoint endPnt = currentGen[endpntIndex];
 
                         Generator(startPnt, endPnt, allGenerations[telescope + 1]);
                     }

@@ -68,13 +68,10 @@ namespace FractalGeometryGeneratorV1beta
                     for (int nextPnt = 0; nextPnt < allGenerations[telescope].Count() - 1; nextPnt++)
                     {
                         int endpntIndex = nextPnt + 1;
-                        Point startPnt = new Point();
-                        Point endPnt = new Point();
 
                         PointCollection currentGen = allGenerations[telescope];
-                        PointCollection nextGen = allGenerations[telescope + 1];
-                        startPnt = currentGen[nextPnt];
-                        endPnt = currentGen[endpntIndex];
+                        Point startPnt = currentGen[nextPnt];
+                        Point endPnt = currentGen[endpntIndex];
 
                         Generator(startPnt, endPnt, allGenerations[telescope + 1]);
                     }
