@@ -108,9 +108,6 @@ class QuadKoch2Curve : Fractal
         double aX = A.X;
         double aY = A.Y;
 
-        double bX = B.X;
-        double bY = B.Y;
-
         // Formula for polar coordinates: x = r cos(θ) and y = r sin(θ)
         double cX = aX + (gap * Math.Cos(angle + 0)); 
         double cY = aY + (gap * Math.Sin(angle + 0));
@@ -162,9 +159,6 @@ class QuadKoch2Curve : Fractal
 
         double sX = rX + (gap * Math.Cos(angle + -(Math.PI / 2)));
         double sY = rY + (gap * Math.Sin(angle + -(Math.PI / 2)));
-
-        bX = sX + (gap * Math.Cos(angle + -(Math.PI / 2)));
-        bY = sY + (gap * Math.Sin(angle + -(Math.PI / 2)));
 
         // Converts doubles back into point
         Point newC = new Point(cX, cY);

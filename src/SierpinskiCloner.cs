@@ -96,9 +96,9 @@ class SierpinskiCloner : Fractal
 
     private void Generator(GenPoint startPnt, GenPoint endPnt, List<GenPoint> nextGen)
     {
-        GenPoint A = startPnt;
-        GenPoint B = endPnt;
-        double deltaX, deltaY, radius, gap, angle, aX, aY, bX, bY;
+        GenPoint A;
+        GenPoint B;
+        double deltaX, deltaY, radius, gap, angle, aX, aY;
 
         // Get next launch points based on IFS using point startPnt.
         switch (endPnt.d) 
@@ -122,9 +122,6 @@ class SierpinskiCloner : Fractal
             // Convert points to doubles
             aX = A.x;
             aY = A.y;
-
-            bX = B.x;
-            bY = B.y;
             // Formula for polar coordinates: x = r cos(θ) and y = r sin(θ)
             double cOneX = aX + (gap * Math.Cos(angle + (-Math.PI / 3))); 
             double cOneY = aY + (gap * Math.Sin(angle + (-Math.PI / 3)));
@@ -164,9 +161,6 @@ class SierpinskiCloner : Fractal
             // Convert points to doubles
             aX = A.x;
             aY = A.y;
-
-            bX = B.x;
-            bY = B.y;
             // Formula for polar coordinates: x = r cos(θ) and y = r sin(θ)
             cZeroX = aX + (gap * Math.Cos(angle + (Math.PI / 3))); 
             cZeroY = aY + (gap * Math.Sin(angle + (Math.PI / 3)));
@@ -204,9 +198,6 @@ class SierpinskiCloner : Fractal
             // Convert points to doubles
             aX = A.x;
             aY = A.y;
-
-            bX = B.x;
-            bY = B.y;
             // Formula for polar coordinates: x = r cos(θ) and y = r sin(θ)
             cZeroX = aX + (gap * Math.Cos(angle + 0)); 
             cZeroY = aY + (gap * Math.Sin(angle + 0));
@@ -244,9 +235,6 @@ class SierpinskiCloner : Fractal
             // Convert points to doubles
             aX = A.x;
             aY = A.y;
-
-            bX = B.x;
-            bY = B.y;
             
             cZeroX = aX + (gap * Math.Cos(angle + 0)); 
             cZeroY = aY + (gap * Math.Sin(angle + 0));

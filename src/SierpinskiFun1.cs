@@ -97,8 +97,8 @@ class SierpinskiFun1 : Fractal
 
     private void Generator(GenPoint startPnt, GenPoint endPnt, List<GenPoint> nextGen)
     {
-        GenPoint A = startPnt;
-        GenPoint B = endPnt;
+        GenPoint A;
+        GenPoint B;
 
         switch (endPnt.d) 
 
@@ -121,9 +121,6 @@ class SierpinskiFun1 : Fractal
             // Convert points to doubles
             double aX = A.x;
             double aY = A.y;
-
-            double bX = B.x;
-            double bY = B.y;
 
             // Formula for polar coordinates: x = r cos(θ) and y = r sin(θ)
             double laneTwoX = aX + (halfGen * Math.Cos(angle + (-Math.PI / 3))); 
@@ -163,9 +160,6 @@ class SierpinskiFun1 : Fractal
             // Convert points to doubles
             aX = A.x;
             aY = A.y;
-
-            bX = B.x;
-            bY = B.y;
 
             // Formula for polar coordinates: x = r cos(θ) and y = r sin(θ)
             double laneZeroX = aX + (halfGen * Math.Cos(angle + (Math.PI / 3))); 

@@ -85,7 +85,7 @@ namespace FractalGeometryGeneratorV1beta
                         double Ld = c * f; //L divided
                         double Ldd = 0.95812 * Ld; //Modified L divided to leave gap for next gen. 
                         double t = Math.Atan2(b, a); //Theta angle
-                        double x = s.x, y = s.y, xe = e1.x, ye = e1.y;
+                        double x = s.x, y = s.y;
                         double x1 = x + Ld * Math.Cos(t + 20 * Math.PI / 180), y1 = y + Ld * Math.Sin(t + 20 * Math.PI / 180); //New point 1
                         double x1b = x1 + Ld * Math.Cos(t - 40 * Math.PI / 180), y1b = y1 + Ld * Math.Sin(t - 40 * Math.PI / 180);
                         double x2 = x1b + Ld * Math.Cos(t - 160 * Math.PI / 180), y2 = y1b + Ld * Math.Sin(t - 160 * Math.PI / 180); //New point 2, LEFT GAP
@@ -107,7 +107,7 @@ namespace FractalGeometryGeneratorV1beta
                         double Ld = c * f; //L divided
                         double Ldd = 0.95812 * Ld; //Modified L divided to leave gap for next gen. 
                         double t = Math.Atan2(b, a); //Theta angle
-                        double x = s.x, y = s.y, xe = e1.x, ye = e1.y;
+                        double x = s.x, y = s.y;
                         double x1 = x + Ldd * Math.Cos(t + 80 * Math.PI / 180), y1 = y + Ldd * Math.Sin(t + 80 * Math.PI / 180); //New point 1
                         double x1b = x1 + Ld * Math.Cos(t + 20 * Math.PI / 180), y1b = y1 + Ld * Math.Sin(t + 20 * Math.PI / 180);
                         double x2 = x1b + Ld * Math.Cos(t + 20 * Math.PI / 180), y2 = y1b + Ld * Math.Sin(t + 20 * Math.PI / 180); //New point 2, LEFT GAP

@@ -102,7 +102,7 @@ namespace FractalGeometryGeneratorV1beta
                         double l = a / Trig.Cos(angN);
                         double Ld = l * f; //L divided
                         double Ldd = Ld * g; //Modified L divided to leave gap for next gen. 
-                        double x = s.x, y = s.y, xe = e1.x, ye = e1.y;
+                        double x = s.x, y = s.y;
                         double x1 = x + Ld * Trig.Cos(angN + 2), y1 = y + Ld * Trig.Sin(angN + 2); //New point 1
                         double x1b = x1 + Ld * Trig.Cos(angN - 4), y1b = y1 + Ld * Trig.Sin(angN - 4);
                         double x2 = x1b + Ld * Trig.Cos(angN - 16), y2 = y1b + Ld * Trig.Sin(angN - 16); //New point 2, LEFT GAP
@@ -135,7 +135,7 @@ namespace FractalGeometryGeneratorV1beta
                         double l = a / Trig.Cos(angN);
                         double Ld = l * f; //L divided
                         double Ldd = Ld * g; //Modified L divided to leave gap for next gen. 
-                        double x = s.x, y = s.y, xe = e1.x, ye = e1.y;
+                        double x = s.x, y = s.y;
                         double x1 = x + Ld * Trig.Cos(angN + 8), y1 = y + Ld * Trig.Sin(angN + 8); //New point 1
                         double x1b = x1 + Ld * Trig.Cos(angN + 2), y1b = y1 + Ld * Trig.Sin(angN + 2);
                         double x2 = x1b + Ld * Trig.Cos(angN + 2), y2 = y1b + Ld * Trig.Sin(angN + 2); //New point 2, LEFT GAP
@@ -186,7 +186,6 @@ namespace FractalGeometryGeneratorV1beta
             double mlen1 = 500 * Math.Pow(0.35, iterations);
             for (int x = 1; x < generation.Count(); x++)
             {
-                GenPoint2 dir = generation[x - 1];
                 Point par = pcol[x - 1];
                 double xt = par.X + mlen1 * Tcorr.Cos(generation[x].angle);
                 double yt = par.Y + mlen1 * Tcorr.Sin(generation[x].angle);

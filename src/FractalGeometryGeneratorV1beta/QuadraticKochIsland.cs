@@ -71,7 +71,7 @@ namespace FractalGeometryGeneratorV1beta
             double c = Math.Sqrt(a * a + b * b);
             double d = c / 4;
             double th = Math.Atan2(b, a);
-            double x = s.X, y = s.Y, x2d = e.X, y2d = e.Y;
+            double x = s.X, y = s.Y;
             double x1 = x + d * Math.Cos(th + 0), y1 = y + d * Math.Sin(th + 0);
             double x2a = x1 + d * Math.Cos(th - 90 * Math.PI / 180), y2a = y1 + d * Math.Sin(th - 90 * Math.PI / 180);
             double x2 = x2a + d * Math.Cos(th + 0), y2 = y2a + d * Math.Sin(th + 0);

@@ -74,8 +74,8 @@ namespace FractalGeometryGeneratorV1beta
                     dx = B.x - A.x; dy = B.y - A.y;
                     d = Math.Sqrt(dx * dx + dy * dy) / 3; // setting of 'base' length
                     double angle = Math.Atan2(dy, dx);   // angle of dog's walk
-                    double Ax, Ay, Bx, By, midC1x, midC1y, C1x, C1y, C2x, C2y, C3x, C3y, C4x, C4y;
-                    Ax = A.x; Ay = A.y; Bx = B.x; By = B.y;
+                    double Ax, Ay, midC1x, midC1y, C1x, C1y, C2x, C2y, C3x, C3y, C4x, C4y;
+                    Ax = A.x; Ay = A.y;
 
                     midC1x = Ax + d * Math.Cos(angle + 0 * Math.PI / 6);
                     midC1y = Ay + d * Math.Sin(angle + 0 * Math.PI / 6);
@@ -84,15 +84,6 @@ namespace FractalGeometryGeneratorV1beta
 
                     C2x = C1x + d * Math.Cos(angle - 0 * Math.PI / 6);
                     C2y = C1y + d * Math.Sin(angle - 0 * Math.PI / 6);
-                    C3x = C2x + d * Math.Cos(angle + 0 * Math.PI / 6);
-                    C3y = C2y + d * Math.Sin(angle + 0 * Math.PI / 6);
-
-                    C4x = C3x + d * Math.Cos(angle + 4 * Math.PI / 6);
-                    C4y = C3y + d * Math.Sin(angle + 4 * Math.PI / 6);
-
-
-                    C2x = C1x + d * Math.Cos(angle + 0 * Math.PI / 6);
-                    C2y = C1y + d * Math.Sin(angle + 0 * Math.PI / 6);
                     C3x = C2x + d * Math.Cos(angle + 0 * Math.PI / 6);
                     C3y = C2y + d * Math.Sin(angle + 0 * Math.PI / 6);
 
@@ -119,7 +110,7 @@ namespace FractalGeometryGeneratorV1beta
                     d = Math.Sqrt(dx * dx + dy * dy) / 3; // setting of 'base' length
                     angle = Math.Atan2(dy, dx);       // angle of dog's walk
 
-                    Ax = A.x; Ay = A.y; Bx = B.x; By = B.y;
+                    Ax = A.x; Ay = A.y;
 
                     midC1x = Ax + d * Math.Cos(angle + 0 * Math.PI / 6);
                     midC1y = Ay + d * Math.Sin(angle + 0 * Math.PI / 6);

@@ -85,8 +85,8 @@ namespace FractalGeometryGeneratorV1beta
                     dx = B.x - A.x; dy = B.y - A.y;
                     d = Math.Sqrt(dx * dx + dy * dy) / 2; // setting of 'base' length
                     double angle = Math.Atan2(dy, dx);   // angle of dog's walk
-                    double Ax, Ay, Bx, By, C1x, C1y, C2x, C2y;
-                    Ax = A.x; Ay = A.y; Bx = B.x; By = B.y;
+                    double Ax, Ay, C1x, C1y, C2x, C2y;
+                    Ax = A.x; Ay = A.y;
                     C1x = Ax + d * Math.Cos(angle - 1 * Math.PI / 3);
                     C1y = Ay + d * Math.Sin(angle - 1 * Math.PI / 3);
                     C2x = C1x + d * Math.Cos(angle + 0 * Math.PI / 15);
@@ -104,7 +104,7 @@ namespace FractalGeometryGeneratorV1beta
                     dx = B.x - A.x; dy = B.y - A.y;
                     d = Math.Sqrt(dx * dx + dy * dy) / 2; // setting of 'base' length
                     angle = Math.Atan2(dy, dx);       // angle of dog's walk
-                    Ax = A.x; Ay = A.y; Bx = B.x; By = B.y;
+                    Ax = A.x; Ay = A.y;
                     C1x = Ax + d * Math.Cos(angle + 1 * Math.PI / 3);
                     C1y = Ay + d * Math.Sin(angle + 1 * Math.PI / 3);
                     C2x = C1x + d * Math.Cos(angle + 0 * Math.PI / 15);

@@ -67,8 +67,8 @@ namespace FractalGeometryGeneratorV1beta
             dx = B.X - A.X; dy = B.Y - A.Y;
             d = Math.Sqrt(dx * dx + dy * dy) / 3; // setting of 'base' length
             double angle = Math.Atan2(dy, dx);   // angle of dog's walk
-            double Ax, Ay, Bx, By, C1x, C1y, C2x, C2y, C3x, C3y;
-            Ax = A.X; Ay = A.Y; Bx = B.X; By = B.Y;
+            double Ax, Ay, C1x, C1y, C2x, C2y, C3x, C3y;
+            Ax = A.X; Ay = A.Y;
             C1x = Ax + d * Math.Cos(angle + 0 * Math.PI / 6);
             C1y = Ay + d * Math.Sin(angle + 0 * Math.PI / 6);
             C2x = C1x + d * Math.Cos(angle - 2 * Math.PI / 6);

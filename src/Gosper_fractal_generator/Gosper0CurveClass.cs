@@ -109,8 +109,6 @@ namespace FractalGeometryGeneratorV1beta
 
                             double x0 = p0.x;
                             double y0 = p0.y;
-                            double x6 = p4.x;
-                            double y6 = p4.y;
 
                             double x1 = x0 + gap * Math.Cos(angle + Math.PI / 9d);
                             double y1 = y0 + gap * Math.Sin(angle + Math.PI / 9d);
@@ -180,8 +178,6 @@ namespace FractalGeometryGeneratorV1beta
 
                             double x0 = p0.x;
                             double y0 = p0.y;
-                            double x6 = p4.x;
-                            double y6 = p4.y;
 
                             double x1 = x0 + gap * Math.Cos(angle + 4d / 9d * Math.PI);
                             double y1 = y0 + gap * Math.Sin(angle + 4d / 9d * Math.PI);

@@ -89,8 +89,6 @@ namespace FractalGeometryGeneratorV1beta
 
             double x0 = p0.x;
             double y0 = p0.y;
-            double x4 = p4.x;
-            double y4 = p4.y;
 
             double x1 = x0 + gap * Math.Cos(angle + Math.PI / 4);
             double y1 = y0 + gap * Math.Sin(angle + Math.PI / 4);

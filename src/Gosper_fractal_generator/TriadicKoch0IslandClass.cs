@@ -92,8 +92,6 @@ namespace FractalGeometryGeneratorV1beta
 
                 double x0 = p0.X;
                 double y0 = p0.Y;
-                double x4 = p4.X;
-                double y4 = p4.Y;
 
                 double x1 = x0 + gap * Math.Cos(angle + 0);
                 double y1 = y0 + gap * Math.Sin(angle + 0);
