@@ -16,9 +16,9 @@ namespace FractalGeometryGeneratorV1beta
         public double y;
         public int d;
         public int angle;
-        public GenPoint2(double p1, double p2, int p3, int p4)
+        public GenPoint2(double x, double y, int d, int angle)
         {
-            x = p1; y = p2; d = p3; angle = p4;
+            this.x = x; this.y = y; this.d = d; this.angle = angle;
         }
     }
 

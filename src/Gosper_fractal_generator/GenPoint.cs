@@ -7,11 +7,11 @@ namespace FractalGeometryGeneratorV1beta
         public double x;
         public double y;
         public int d;
-        public GenPoint(double p1, double p2, int p3)
+        public GenPoint(double x, double y, int d)
         {
-            x = p1;
-            y = p2;
-            d = p3;
+            this.x = x;
+            this.y = y;
+            this.d = d;
         }
     }
 }

@@ -36,16 +36,16 @@ namespace FractalGeometryGeneratorV1beta
             gen0.Add(b);
             double strokeWidth = Math.Pow(0.8, iterations);
 
-            Polyline myKoch0Curve = new Polyline();
-            myKoch0Curve.Stroke = Brushes.Black;
-            myKoch0Curve.StrokeThickness = strokeWidth;
+            Polyline myGosper0Curve = new Polyline();
+            myGosper0Curve.Stroke = Brushes.Black;
+            myGosper0Curve.StrokeThickness = strokeWidth;
 
             List<GenPoint>[] genArray = Telescope(iterations);
             PointCollection toSubmit = GenCoords(genArray[iterations]);
 
-            myKoch0Curve.Points = toSubmit;
+            myGosper0Curve.Points = toSubmit;
 
-            space.Children.Add(myKoch0Curve);
+            space.Children.Add(myGosper0Curve);
 
         }
             private List<GenPoint>[] Telescope(int iterations)

@@ -35,16 +35,16 @@ namespace FractalGeometryGeneratorV1beta
             gen0.Add(b);
             double strokeWidth = Math.Pow(0.95, iterations);
 
-            Polyline myKoch0Curve = new Polyline();
-            myKoch0Curve.Stroke = Brushes.Blue;
-            myKoch0Curve.StrokeThickness = strokeWidth;
+            Polyline myDragonCurve = new Polyline();
+            myDragonCurve.Stroke = Brushes.Blue;
+            myDragonCurve.StrokeThickness = strokeWidth;
 
             List<GenPoint>[] genArray = Telescope(iterations);
             PointCollection toSubmit = GenCoords(genArray[iterations]);
 
-            myKoch0Curve.Points = toSubmit;
+            myDragonCurve.Points = toSubmit;
 
-            space.Children.Add(myKoch0Curve);
+            space.Children.Add(myDragonCurve);
 
         }
         protected List<GenPoint>[] Telescope(int iterations)
