@@ -26,12 +26,12 @@ namespace FractalGeometryGeneratorV1beta
 
             double x = 60, y = 580, X = 700, Y = 580,
                 x1 = 139,
-                y1 = 580 - 80 * Math.Sqrt(3),
+                y1 = y - 80 * Math.Sqrt(3),
                 x2 = 621,
                 y2 = y1;
             Point A = new Point(x1, y1), B = new Point(x2, y2);
 
-            Point start = new Point(380, 580), end = new Point(x - 2, y + 2);
+            Point start = new Point(380, y), end = new Point(x - 2, y + 2);
             Point start1 = new Point(X + 2, Y + 2);
             Polygon arrowHead = new Polygon();
             arrowHead.Points = new PointCollection { end, A, start, B, start1, end };
